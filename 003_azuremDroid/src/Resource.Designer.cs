@@ -1,0 +1,16 @@
+#pragma warning disable 1591
+
+namespace azure_m.Droid {
+	
+	
+	/// <summary>
+	///  Fake Resource class
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.2.4.160")]
+	public partial class Resource {
+		
+		static Resource() {
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
