@@ -8,6 +8,8 @@ using static System.Net.WebRequestMethods;
 using Flurl.Http;
 using Newtonsoft.Json;
 using Azure.ResourceManager;
+using System.Collections.Generic;
+using System.Linq;
 
 public class QueryList {
 	/// <summary>
@@ -23,6 +25,10 @@ public class QueryList {
 public class ResourcesQuery {
 	public ResourcesQuery() {
 
+	}
+
+	public List<GenericResource> listResources(AzureClient client, string subscriptionId) {
+		return client.resourceClient.GetSubscriptionResource(SubscriptionResource.CreateResourceIdentifier(subscriptionId)).GetGenericResources().ToList();
 	}
 }
 }
