@@ -43,6 +43,7 @@ internal class AzureQueryTests
     public void listResourcesRefusesWrongSecret()
     {
         AzureQuery azureQuery = new("clientIdEnvVarName", "tenantIdEnvVarName", "subscriptionEnvVarName");
-        Assert.Throws<AuthenticationFailedException>(() => azureQuery.listResources("wrongSecret"));
+        var refused = Assert.Throws<AuthenticationFailedException>(() => azureQuery.listResources("wrongSecret"));
+        Assert.That(refused.InnerException, Has.Property("ErrorCode").EqualTo("invalid_client"));
     }
 }
